@@ -1,0 +1,164 @@
+using Microsoft.VisualBasic;
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using CS_Cutting_Mat_Check_MC3100_WCF.My;
+
+namespace CS_Cutting_Mat_Check_MC3100_WCF
+{
+	// Asks for the checker's user ID, which must be in Form1.UserList. OK sets Form1.UserID and
+	// shows the wait dialog; Cancel makes Form1_Load close the program.
+	public class InputUserForm : Form
+	{
+		private Label _Label1;
+
+		internal virtual Label Label1 {
+			get { return _Label1; }
+			set { _Label1 = value; }
+		}
+
+		private TextBox _TbxUserID;
+
+		internal virtual TextBox TbxUserID {
+			get { return _TbxUserID; }
+			set {
+				System.Windows.Forms.KeyEventHandler TbxUserID_KeyDown_Delegate = TbxUserID_KeyDown;
+				if (_TbxUserID != null) {
+					_TbxUserID.KeyDown -= TbxUserID_KeyDown_Delegate;
+				}
+
+				_TbxUserID = value;
+				if (_TbxUserID != null) {
+					_TbxUserID.KeyDown += TbxUserID_KeyDown_Delegate;
+				}
+			}
+		}
+
+		private Button _BtnOK;
+
+		internal virtual Button BtnOK {
+			get { return _BtnOK; }
+			set {
+				System.EventHandler BtnOK_Click_Delegate = BtnOK_Click;
+				if (_BtnOK != null) {
+					_BtnOK.Click -= BtnOK_Click_Delegate;
+				}
+
+				_BtnOK = value;
+				if (_BtnOK != null) {
+					_BtnOK.Click += BtnOK_Click_Delegate;
+				}
+			}
+		}
+
+		private Button _BtnCancel;
+
+		internal virtual Button BtnCancel {
+			get { return _BtnCancel; }
+			set {
+				System.EventHandler BtnCancel_Click_Delegate = BtnCancel_Click;
+				if (_BtnCancel != null) {
+					_BtnCancel.Click -= BtnCancel_Click_Delegate;
+				}
+
+				_BtnCancel = value;
+				if (_BtnCancel != null) {
+					_BtnCancel.Click += BtnCancel_Click_Delegate;
+				}
+			}
+		}
+
+		public InputUserForm()
+		{
+			InitializeComponent();
+		}
+
+		[System.Diagnostics.DebuggerStepThrough()]
+		private void InitializeComponent()
+		{
+			this.Label1 = new Label();
+			this.TbxUserID = new TextBox();
+			this.BtnOK = new Button();
+			this.BtnCancel = new Button();
+			this.SuspendLayout();
+			//
+			//Label1
+			//
+			this.Label1.Location = new Point(5, 14);
+			this.Label1.Name = "Label1";
+			this.Label1.Size = new Size(50, 20);
+			this.Label1.Text = "User ID";
+			this.Label1.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//TbxUserID
+			//
+			this.TbxUserID.Location = new Point(60, 10);
+			this.TbxUserID.Name = "TbxUserID";
+			this.TbxUserID.Size = new Size(180, 23);
+			this.TbxUserID.TabIndex = 0;
+			//
+			//BtnOK
+			//
+			this.BtnOK.BackColor = Color.Moccasin;
+			this.BtnOK.Font = new Font("Tahoma", 12, FontStyle.Bold);
+			this.BtnOK.Location = new Point(60, 45);
+			this.BtnOK.Name = "BtnOK";
+			this.BtnOK.Size = new Size(85, 26);
+			this.BtnOK.TabIndex = 1;
+			this.BtnOK.Text = "OK";
+			//
+			//BtnCancel
+			//
+			this.BtnCancel.BackColor = Color.Moccasin;
+			this.BtnCancel.Font = new Font("Tahoma", 12, FontStyle.Bold);
+			this.BtnCancel.Location = new Point(155, 45);
+			this.BtnCancel.Name = "BtnCancel";
+			this.BtnCancel.Size = new Size(85, 26);
+			this.BtnCancel.TabIndex = 2;
+			this.BtnCancel.Text = "Cancel";
+			//
+			//InputUserForm
+			//
+			this.ClientSize = new Size(250, 80);
+			this.Controls.Add(this.Label1);
+			this.Controls.Add(this.TbxUserID);
+			this.Controls.Add(this.BtnOK);
+			this.Controls.Add(this.BtnCancel);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Name = "InputUserForm";
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.Text = "Checker";
+			this.ResumeLayout(false);
+		}
+
+		private void BtnOK_Click(object sender, EventArgs e)
+		{
+			string ID = TbxUserID.Text.Trim();
+			if (ID == "") {
+				Interaction.MsgBox("Please input User ID.");
+				TbxUserID.Focus();
+				return;
+			}
+			if (!MyProject.Forms.Form1.UserList.Contains(ID)) {
+				Interaction.MsgBox("User ID [" + ID + "] Not Found.");
+				TbxUserID.Focus();
+				return;
+			}
+			MyProject.Forms.Form1.UserID = ID;
+			MyProject.Forms.WaitDialog.Show();
+			this.DialogResult = DialogResult.OK;
+		}
+
+		private void BtnCancel_Click(object sender, EventArgs e)
+		{
+			this.DialogResult = DialogResult.Cancel;
+		}
+
+		private void TbxUserID_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Return) {
+				BtnOK_Click(sender, e);
+			}
+		}
+	}
+}
