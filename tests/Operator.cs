@@ -23,6 +23,8 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		public readonly Service Service;
 		public readonly string Server;
 		public Form1 Main;
+		private Form1 Loading;
+		private volatile bool Loaded;
 		private readonly ScanLines Scans = new ScanLines();
 		private readonly ManualResetEventSlim Closed = new ManualResetEventSlim();
 		private Exception Crash;
@@ -66,20 +68,36 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 			});
 		}
 
-		// Chooses the server, logs in and waits for the main screen.
-		public Form1 Login(string UserID = "U001")
+		// Types the server's name into the server dialog and presses OK.
+		public void ChooseServer()
 		{
 			SelectServerForm Select = Shown<SelectServerForm>();
-			Form1 Loading = Wait(() => OpenForms().OfType<Form1>().FirstOrDefault(), "Form1");
-			bool Loaded = false;
+			Loading = Wait(() => OpenForms().OfType<Form1>().FirstOrDefault(), "Form1");
 			Loading.Shown += (Sender, E) => Loaded = true;
 			Act(Select, () => {
 				Select.CbxServer.Text = Server;
 				Select.BtnOK.PerformClick();
 			});
+		}
+
+		// Logs in and waits for the main screen.
+		public Form1 Login(string UserID = "U001")
+		{
+			if (Loading == null) {
+				ChooseServer();
+			}
 			Type(Shown<InputUserForm>().TbxUserID, UserID);
 			Wait(() => Loaded ? Loading : null, "the main screen");
 			return Main = Loading;
+		}
+
+		// Logs in and scans a planning number that the service holds.
+		public Form1 Plan(string PlanningNo)
+		{
+			Login();
+			Scan(Main.TbxPlanNo, PlanningNo);
+			Until(() => Main.TbxPlanMatNo.Text != "");
+			return Main;
 		}
 
 		public T Shown<T>() where T : Form
@@ -93,13 +111,16 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 			Form Box = Wait(() => OpenForms().FirstOrDefault(F => F.Visible && F.GetType().Name == "MessageBoxForm"), "a message box");
 			string Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
 			Box.Invoke(new Action(Box.Close));
+			Wait(() => Box.Visible ? null : Box, "the message box to close");
 			return Text;
 		}
 
-		// Scans a label with the given field focused, as the scanner's trigger would.
+		// Scans a label, with the given field focused first where one is given.
 		public void Scan(TextBox Field, string Label)
 		{
-			Get(() => Field.Focus());
+			if (Field != null) {
+				Get(() => Field.Focus());
+			}
 			Scans.Lines.Add(Label);
 		}
 
