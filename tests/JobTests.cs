@@ -13,7 +13,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		{
 			using (Operator Op = new Operator()) {
 				SelectServerForm Select = Op.Shown<SelectServerForm>();
-				Assert.Equal("WIN2016", Select.CbxServer.Text);
+				Op.Until(() => Select.CbxServer.Text == "WIN2016");
 				Op.Click(Select.BtnCancel);
 				Assert.True(Op.Ended());
 			}

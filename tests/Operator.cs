@@ -34,7 +34,14 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 
 		static Operator()
 		{
+			ManualResetEventSlim Ready = new ManualResetEventSlim();
 			Thread UI = new Thread(() => {
+				// WinForms opens the display on this thread before the tests' thread looks at a form.
+				try {
+					new Control().Dispose();
+				} finally {
+					Ready.Set();
+				}
 				foreach (Action Program in Programs.GetConsumingEnumerable()) {
 					Program();
 				}
@@ -42,6 +49,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 			UI.IsBackground = true;
 			UI.SetApartmentState(ApartmentState.STA);
 			UI.Start();
+			Ready.Wait();
 		}
 
 		public Operator(bool ServiceUp = true)
@@ -111,7 +119,8 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 			Form Box = Wait(() => OpenForms().FirstOrDefault(F => F.Visible && F.GetType().Name == "MessageBoxForm"), "a message box");
 			string Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
 			Box.Invoke(new Action(Box.Close));
-			Wait(() => Box.Visible ? null : Box, "the message box to close");
+			// The program goes on once the box's modal loop has ended.
+			Wait(() => Box.Modal ? null : Box, "the message box to close");
 			return Text;
 		}
 
@@ -145,9 +154,10 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 			Control.BeginInvoke(Action);
 		}
 
+		// Reads on the UI thread, once the program has handled what came before.
 		public T Get<T>(Func<T> Read)
 		{
-			return (T)Main.Invoke(Read);
+			return (T)(Main ?? OpenForms().First()).Invoke(Read);
 		}
 
 		public void Until(Func<bool> Condition)
@@ -171,7 +181,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 
 		private static T Wait<T>(Func<T> Find, string What) where T : class
 		{
-			for (int Tries = 0; Tries < 200; Tries++) {
+			for (int Tries = 0; Tries < 400; Tries++) {
 				T Found = Find();
 				if (Found != null) {
 					return Found;
@@ -183,10 +193,14 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 
 		public void Dispose()
 		{
-			foreach (Form Open in OpenForms()) {
-				Open.BeginInvoke(new Action(Application.Exit));
+			// A test that failed half-way leaves its dialogs open: they are closed from the top
+			// down, so that the next test's program can start.
+			for (int Tries = 0; Tries < 40 && !Closed.Wait(250); Tries++) {
+				Form Top = OpenForms().LastOrDefault(F => F.Visible);
+				if (Top != null) {
+					Top.BeginInvoke(new Action(Top.Close));
+				}
 			}
-			Ended();
 			Scans.Lines.CompleteAdding();
 			if (Service != null) {
 				Service.Stop();

@@ -49,7 +49,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void MasterListIDs_WithoutDashOrOfAnotherMillAreRefused()
+		public void MasterListIDs_WithoutDashOrOfAnotherMillAreRefusedScannedOrTyped()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120004-1/1");
@@ -62,6 +62,9 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 				Assert.Equal("Master List Mismatched", Op.Get(() => F.LblMasterListStatus.Text));
 				Assert.Equal(Color.OrangeRed, Op.Get(() => F.LblMasterListStatus.BackColor));
 				Assert.Equal("NSC", Op.Get(() => F.TbxMasterMill.Text));
+				Assert.False(Op.Get(() => F.BtnSubmit.Enabled));
+				Op.Type(F.TbxMasterID, "ML-0004/PC-4004");
+				Assert.Equal("Master List Mismatched", Op.Get(() => F.LblMasterListStatus.Text));
 				Assert.False(Op.Get(() => F.BtnSubmit.Enabled));
 			}
 		}

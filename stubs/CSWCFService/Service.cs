@@ -49,7 +49,7 @@ namespace CSWCFService
 					return;
 				}
 				try {
-					Answer(Context);
+					Reply(Context);
 				} catch (Exception ex) {
 					Console.WriteLine(ex.Message);
 					Context.Response.StatusCode = 500;
@@ -63,15 +63,17 @@ namespace CSWCFService
 			Listener.Close();
 		}
 
-		private void Answer(HttpListenerContext Context)
+		private void Reply(HttpListenerContext Context)
 		{
 			XmlDocument Request = new XmlDocument();
 			Request.Load(Context.Request.InputStream);
 			XmlElement Call = (XmlElement)Request.GetElementsByTagName("Body", Soap)[0].FirstChild;
-			Context.Response.ContentType = "text/xml; charset=utf-8";
+			// The answer is written out only once it is whole, so that a failed call can still
+			// answer 500.
+			MemoryStream Answer = new MemoryStream();
 			XmlWriterSettings Settings = new XmlWriterSettings();
 			Settings.Encoding = new UTF8Encoding(false);
-			using (XmlWriter W = XmlWriter.Create(Context.Response.OutputStream, Settings)) {
+			using (XmlWriter W = XmlWriter.Create(Answer, Settings)) {
 				W.WriteStartElement("s", "Envelope", Soap);
 				W.WriteStartElement("s", "Body", Soap);
 				W.WriteStartElement(Call.LocalName + "Response", Tns);
@@ -117,6 +119,8 @@ namespace CSWCFService
 				}
 				W.WriteEndDocument();
 			}
+			Context.Response.ContentType = "text/xml; charset=utf-8";
+			Answer.WriteTo(Context.Response.OutputStream);
 		}
 
 		private static string Arg(XmlElement Call, string Name)
