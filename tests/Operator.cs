@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using CS_Cutting_Mat_Check_MC3100_WCF;
 using CS_Cutting_Mat_Check_MC3100_WCF.My;
 using CSWCFService;
 
