@@ -98,11 +98,13 @@ namespace CSWCFService
 						WriteTable(W, Data.Tables["SEMI_DATA"]);
 						break;
 					case "CUT_MAT_CH_GetSEMIPack":
+						string MatNo = Arg(Call, "MATNO");
+						string Size = Arg(Call, "SIZE");
 						DataTable Packs = new DataTable("SEMI_PACK");
 						Packs.Columns.Add("SEMI_NO");
 						Packs.Columns.Add("SIZE");
 						foreach (DataRow RW in Data.Tables["SEMI_PACK"].Rows) {
-							if (RW["MAT_NO"].ToString() == Arg(Call, "MATNO") && RW["SIZE"].ToString() == Arg(Call, "SIZE")) {
+							if (RW["MAT_NO"].ToString() == MatNo && RW["SIZE"].ToString() == Size) {
 								Packs.Rows.Add(RW["SEMI_NO"], RW["SIZE"]);
 							}
 						}
