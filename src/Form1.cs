@@ -1303,7 +1303,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 									break;
 								default:
 									Interaction.MsgBox("Incorrect M/C No.");
-									TbxMasterID.Focus();
+									TbxCuttingMatNo.Focus();
 									return;
 							}
 
@@ -1343,10 +1343,9 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 							if (TbxMasterID.Text.Trim() == "") {
 								TbxMasterID.Focus();
 							} else {
-								// A master ID must contain '-', but its key is the text after the
-								// first '/'. An ID with '-' and no '/' throws
-								// IndexOutOfRangeException on the next line.
-								if (TbxMasterID.Text.Trim().IndexOf("-") == -1) {
+								// A master ID must contain '-', and its key is the text after the
+								// first '/', so an ID without either is refused.
+								if (TbxMasterID.Text.Trim().IndexOf("-") == -1 | TbxMasterID.Text.IndexOf("/") == -1) {
 									Interaction.MsgBox("Incorrect Master List ID");
 									TbxMasterID.Focus();
 									return;
@@ -1426,14 +1425,15 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 
 						bool CanSubmit = false;
 						// Walks the rows in table order and stops at the first row whose status is
-						// not empty. An empty pack list leaves CanSubmit false.
+						// empty, so submit is enabled only once every pack has a status. An empty
+						// pack list leaves CanSubmit false.
 						foreach (System.Data.DataRow RW in DT_SEMI.Rows) {
 							if (RW["STATUS"].ToString() == "") {
 								BtnSubmit.Enabled = false;
 								CanSubmit = false;
+								break;
 							} else {
 								CanSubmit = true;
-								break;
 							}
 						}
 						if (CanSubmit) {
@@ -1466,9 +1466,9 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 		}
 		private string GetTotalProcess(string CuttingNoWithProcsss)
 		{
-			if (CuttingNoWithProcsss.Trim() != "") {
-				// Throws ArgumentOutOfRangeException when the scan is shorter than 14 characters.
-				// For "1234567890-2/3", index 13 is "3". Only whitespace-only input returns "".
+			if (CuttingNoWithProcsss.Trim() != "" & CuttingNoWithProcsss.Length > 13) {
+				// For "1234567890-2/3", index 13 is "3". A blank scan, or one shorter than 14
+				// characters, returns "".
 				return CuttingNoWithProcsss.Substring(13, 1);
 			} else {
 				return "";
@@ -1557,7 +1557,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 				if (TbxMasterID.Text.Trim() == "") {
 					TbxMasterID.Focus();
 				} else {
-					if (TbxMasterID.Text.Trim().IndexOf("-") == -1) {
+					if (TbxMasterID.Text.Trim().IndexOf("-") == -1 | TbxMasterID.Text.IndexOf("/") == -1) {
 						Interaction.MsgBox("Incorrect Master List ID");
 						TbxMasterID.Focus();
 						return;
@@ -1602,15 +1602,17 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 				}
 			} else {
 				bool IsSubmit = false;
+				bool IsFailed = false;
 				// Each pack marked "Matched" is submitted separately with its SEMI_NO. The success
-				// message depends on the result of the last submit attempted.
+				// message is shown only when every submit attempted succeeded.
 				foreach (System.Data.DataRow RW in DT_SEMI.Rows) {
 					if (RW["STATUS"].ToString() == "Matched") {
 						IsSubmit = Submit(tmpPlanNo, RW["SEMI_NO"].ToString(), tmpUserID);
+						IsFailed = IsFailed | !IsSubmit;
 					}
 				}
 
-				if ((IsSubmit == true)) {
+				if ((IsSubmit == true & IsFailed == false)) {
 					Interaction.MsgBox("Submit with Successfully.");
 					BtnSubmit.Enabled = false;
 					BtnClear.Focus();

@@ -139,9 +139,14 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 				DataTable Packs = (DataTable)F.DataGrid1.DataSource;
 				Assert.Equal(new[] { "SP0001", "SP0002", "SP0003" }, Op.Get(() => Packs.Rows.Cast<DataRow>().Select(RW => RW["SEMI_NO"].ToString()).ToArray()));
 				Op.Scan(null, "SEMI2D;SP0002;S-3234-56;1.2x600");
-				Op.Until(() => F.BtnSubmit.Enabled);
+				Op.Until(() => F.LblSemiStatus.Visible);
 				Assert.Equal("Matched", Op.Get(() => Packs.Rows.Find("SP0002")["STATUS"].ToString()));
 				Assert.Equal("Matched", Op.Get(() => F.LblSemiStatus.Text));
+				// Submit waits until every pack of the plan is scanned.
+				Assert.False(Op.Get(() => F.BtnSubmit.Enabled));
+				Op.Scan(null, "SEMI2D;SP0001;S-3234-56;1.2x600");
+				Op.Scan(null, "SEMI2D;SP0003;S-3234-56;1.2x600");
+				Op.Until(() => F.BtnSubmit.Enabled);
 			}
 		}
 

@@ -42,6 +42,8 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 				Assert.Equal("SEMI FOR Planning No. [PL26120001] Not Found.", Op.Message());
 				Op.Scan(F.TbxPlanNo, "PL26129999-1/2");
 				Assert.Equal("Planning No. [PL26129999] Not Found or Already processed", Op.Message());
+				Op.Scan(F.TbxPlanNo, "PL2612-1/1");
+				Assert.Equal("Planning No. [PL2612] Not Found or Already processed", Op.Message());
 				Op.Type(F.TbxPlanNo, "PL26120003");
 				Op.Until(() => F.PnlSemi.Visible);
 				Assert.Equal(3, Op.Get(() => ((DataTable)F.DataGrid1.DataSource).Rows.Count));
@@ -56,6 +58,10 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 				Op.Type(F.TbxCuttingMatNo, "M-4234-56");
 				Op.Until(() => F.PnlMasterList.Visible);
 				Op.Scan(F.TbxMasterID, "ML0004");
+				Assert.Equal("Incorrect Master List ID", Op.Message());
+				Op.Scan(F.TbxMasterID, "ML-0004");
+				Assert.Equal("Incorrect Master List ID", Op.Message());
+				Op.Type(F.TbxMasterID, "ML-0004");
 				Assert.Equal("Incorrect Master List ID", Op.Message());
 				Op.Scan(F.TbxMasterID, "ML-0004/PC-4004");
 				Op.Until(() => F.LblMasterListStatus.Visible);
@@ -82,10 +88,11 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 				Assert.False(Op.Get(() => F.BtnSubmit.Enabled));
 				Op.Scan(null, "SEMI2D;SP0001;S-3234-56;1.2x600");
 				Op.Scan(null, "SEMI2D;SP0003;S-3234-56;1.2x600");
-				Op.Until(() => ((DataTable)F.DataGrid1.DataSource).Rows.Find("SP0003")["STATUS"].ToString() == "Matched");
+				Op.Scan(null, "SEMI2D;SP0002;S-3234-56;1.2x600");
+				Op.Until(() => F.BtnSubmit.Enabled);
 				Op.Click(F.BtnSubmit);
 				Assert.Equal("Submit with Successfully.", Op.Message());
-				Assert.Equal(new[] { "SP0001", "SP0003" }, Op.Service.Submissions.Select(S => S[1]));
+				Assert.Equal(new[] { "SP0001", "SP0002", "SP0003" }, Op.Service.Submissions.Select(S => S[1]));
 				Assert.All(Op.Service.Submissions, S => Assert.Equal("PL26120003", S[0]));
 			}
 		}
