@@ -51,7 +51,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void MasterListIDs_WithoutDashOrOfAnotherMillAreRefusedScannedOrTyped()
+		public void MasterListIDs_WithoutDashOrSlashOrOfAnotherMillAreRefusedScannedOrTyped()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120004-1/1");
