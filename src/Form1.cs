@@ -1015,8 +1015,8 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 				// Rows.Find below needs a primary key. Duplicate PLANNING_NO values from the
 				// service would make setting this key throw, and the catch only reports the
 				// message.
-				System.Data.DataColumn[] _PrimaryKey = { DT_PlanningData.Columns["PLANNING_NO"] };
-				DT_PlanningData.PrimaryKey = _PrimaryKey;
+				System.Data.DataColumn[] PlanningData_PrimaryKey = { DT_PlanningData.Columns["PLANNING_NO"] };
+				DT_PlanningData.PrimaryKey = PlanningData_PrimaryKey;
 				DT_MasterList = WCFclient.CUT_MAT_CH_GetMasterList();
 				// The master list is keyed on PART_CODE. Both the plan's part code and the ID
 				// scanned from the master label are looked up against this one key.
@@ -1034,8 +1034,8 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 			DT_SEMI.Columns.Add("STATUS", Type.GetType("System.String"));
 			// With SEMI_NO as the key, a pack list that contains the same SEMI_NO twice makes
 			// ImportRow throw. GetSEMIPack then reports the error and returns false.
-			System.Data.DataColumn[] PIeces = { DT_SEMI.Columns["SEMI_NO"] };
-			DT_SEMI.PrimaryKey = PIeces;
+			System.Data.DataColumn[] SEMI_PrimaryKey = { DT_SEMI.Columns["SEMI_NO"] };
+			DT_SEMI.PrimaryKey = SEMI_PrimaryKey;
 		}
 		private bool GetSEMIPack(string MATNO, string SIZE)
 		{
@@ -1095,18 +1095,18 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 		}
 		private bool Submit(string PlanNo, string MatNo, string UserID)
 		{
-			bool functionReturnValue = false;
+			bool IsSubmit = false;
 			try {
 				string Message = "";
 				// The service fills Message by ref. It is shown only when the call returns false.
-				functionReturnValue = WCFclient.CUT_MAT_CH_Submit(PlanNo, MatNo, UserID, ref Message);
-				if (functionReturnValue == false) {
+				IsSubmit = WCFclient.CUT_MAT_CH_Submit(PlanNo, MatNo, UserID, ref Message);
+				if (IsSubmit == false) {
 					Interaction.MsgBox(Message);
 				}
 			} catch (Exception ex) {
 				Interaction.MsgBox(ex.Message);
 			}
-			return functionReturnValue;
+			return IsSubmit;
 		}
 		private string Is2D(string ScanData)
 		{
@@ -1277,29 +1277,29 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 							}
 						} else if (TbxCuttingMatNo.Focused) {
 							//ตรวจรหัส M/C
-							string Temp = "";
-							string tmpTemp = "";
+							string MatNo = "";
+							string FGMatNo = "";
 
 							switch (CheckLabelType(BarcodeString)) {
 								case "MC2D":
 									string[] MCData_2D = BarcodeString.Split(';');
-									Temp = MCData_2D[1];
+									MatNo = MCData_2D[1];
 									break;
 								case "MC":
 									// Drops the first nine characters, the part read by the type
 									// test in IsMcFG.
-									Temp = BarcodeString.Trim().Substring(9);
+									MatNo = BarcodeString.Trim().Substring(9);
 									break;
 								case "FG2D":
 									string[] FGData_2D = BarcodeString.Split(';');
-									tmpTemp = FGData_2D[1];
+									FGMatNo = FGData_2D[1];
 									break;
 								case "FG":
-									Temp = BarcodeString.Trim().Substring(9);
-									// The FG value keeps one more leading character than Temp.
+									MatNo = BarcodeString.Trim().Substring(9);
+									// FGMatNo keeps one more leading character than MatNo.
 									// Either form matching the plan material number counts as a
 									// match.
-									tmpTemp = BarcodeString.Trim().Substring(8);
+									FGMatNo = BarcodeString.Trim().Substring(8);
 									break;
 								default:
 									Interaction.MsgBox("Incorrect M/C No.");
@@ -1307,11 +1307,11 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 									return;
 							}
 
-							TbxCuttingMatNo.Text = Temp;
+							TbxCuttingMatNo.Text = MatNo;
 
-							// The 2D FG branch only sets tmpTemp, and the 2D MC branch only sets
-							// Temp. The empty one then only matches an empty plan material number.
-							if ((Temp == TbxPlanMatNo.Text.Trim() | tmpTemp == TbxPlanMatNo.Text.Trim())) {
+							// The 2D FG branch only sets FGMatNo, and the 2D MC branch only sets
+							// MatNo. The empty one then only matches an empty plan material number.
+							if ((MatNo == TbxPlanMatNo.Text.Trim() | FGMatNo == TbxPlanMatNo.Text.Trim())) {
 								LblStatus.Text = "Matched";
 								LblStatus.BackColor = Color.PaleGreen;
 								LblStatus.Visible = true;
@@ -1328,8 +1328,8 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 									BtnSubmit.Enabled = true;
 									BtnSubmit.Focus();
 								}
-								if ((tmpTemp == TbxPlanMatNo.Text.Trim())) {
-									TbxCuttingMatNo.Text = tmpTemp;
+								if ((FGMatNo == TbxPlanMatNo.Text.Trim())) {
+									TbxCuttingMatNo.Text = FGMatNo;
 								}
 							} else {
 								LblStatus.Text = "Mismatched";
@@ -1448,7 +1448,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 		}
 		private string GetItemProcess(string CuttingNo)
 		{
-			string CuttingNoWithProcsss = "";
+			string ItemProcess = "";
 			try {
 				if (CuttingNo == "") {
 					return "";
@@ -1456,20 +1456,20 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 				// Takes the first character after the first '-'. For "P001-2/3" this gives "2". A
 				// scan with no '-' throws IndexOutOfRangeException here, which the catch turns
 				// into a message box and an empty result.
-				CuttingNoWithProcsss = CuttingNo.Split('-')[1];
-				CuttingNoWithProcsss = CuttingNoWithProcsss.Substring(0, 1);
-				return CuttingNoWithProcsss;
+				ItemProcess = CuttingNo.Split('-')[1];
+				ItemProcess = ItemProcess.Substring(0, 1);
+				return ItemProcess;
 			} catch (Exception ex) {
 				Interaction.MsgBox(ex.Message);
 			}
-			return CuttingNoWithProcsss;
+			return ItemProcess;
 		}
-		private string GetTotalProcess(string CuttingNoWithProcsss)
+		private string GetTotalProcess(string CuttingNoWithProcess)
 		{
-			if (CuttingNoWithProcsss.Trim() != "" & CuttingNoWithProcsss.Length > 13) {
+			if (CuttingNoWithProcess.Trim() != "" & CuttingNoWithProcess.Length > 13) {
 				// For "1234567890-2/3", index 13 is "3". A blank scan, or one shorter than 14
 				// characters, returns "".
-				return CuttingNoWithProcsss.Substring(13, 1);
+				return CuttingNoWithProcess.Substring(13, 1);
 			} else {
 				return "";
 			}
@@ -1524,10 +1524,10 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 		{
 			if (e.KeyCode == Keys.Return) {
 				//ตรวจรหัส M/C
-				string Temp = TbxCuttingMatNo.Text.Trim();
+				string MatNo = TbxCuttingMatNo.Text.Trim();
 				// Typed input is only compared with the full plan material number. There is no
 				// label type parsing here.
-				if ((Temp == TbxPlanMatNo.Text.Trim())) {
+				if ((MatNo == TbxPlanMatNo.Text.Trim())) {
 					LblStatus.Text = "Matched";
 					LblStatus.BackColor = Color.PaleGreen;
 					LblStatus.Visible = true;
