@@ -997,8 +997,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 		private void GetUserList()
 		{
 			try {
-				System.Data.DataTable DT_User = new System.Data.DataTable();
-				DT_User = WCFclient.GetUser();
+				System.Data.DataTable DT_User = WCFclient.GetUser();
 				// Each user ID is stored as text from the ID column. If the call fails, the list
 				// stays as it was.
 				foreach (System.Data.DataRow RW in DT_User.Rows) {
@@ -1043,10 +1042,9 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 				// The pack list is emptied before each fetch, so rows from an earlier plan never
 				// mix into the grid.
 				DT_SEMI.Clear();
-				System.Data.DataTable tmpDataTable = new System.Data.DataTable();
-				tmpDataTable = WCFclient.CUT_MAT_CH_GetSEMIPack(MATNO, SIZE);
-				if (tmpDataTable.Rows.Count > 0) {
-					foreach (System.Data.DataRow RW in tmpDataTable.Rows) {
+				System.Data.DataTable DT_SEMIPack = WCFclient.CUT_MAT_CH_GetSEMIPack(MATNO, SIZE);
+				if (DT_SEMIPack.Rows.Count > 0) {
+					foreach (System.Data.DataRow RW in DT_SEMIPack.Rows) {
 						// ImportRow copies columns by name. A STATUS column missing from the
 						// service data stays DBNull, and ToString turns that into "", which the
 						// scan loop treats as "not yet scanned".
@@ -1110,10 +1108,9 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 		}
 		private string Is2D(string ScanData)
 		{
-			string Label = ScanData;
 			// The header is everything before the first ';'. A string without ';' is compared as a
 			// whole, so it falls through to "unknow".
-			string ScanHead = Label.Split(';')[0];
+			string ScanHead = ScanData.Split(';')[0];
 			switch (ScanHead) {
 				case "PACK2D":
 					return "FG2D";
@@ -1142,8 +1139,6 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF
 			int intFirst;
 			int intLast;
 			string ScanKeyword = "-+=*#$_";
-			intFirst = -1;
-			intLast = -1;
 			intFirst = ScanData.IndexOfAny(ScanKeyword.ToCharArray());
 			intLast = ScanData.LastIndexOfAny(ScanKeyword.ToCharArray());
 			// The first and last separator positions differ only when the label holds two or more
