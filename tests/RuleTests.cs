@@ -5,8 +5,8 @@ using Xunit;
 
 namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 {
-	// The rules that the jobs rest on: label types, process numbers, master list IDs, SEMI packs
-	// and refused submissions.
+	// The rules that the operator's steps rest on: label types, process numbers, master list IDs,
+	// SEMI packs and refused submissions.
 	public class RuleTests
 	{
 		[Fact]

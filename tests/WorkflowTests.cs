@@ -5,11 +5,11 @@ using Xunit;
 
 namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 {
-	// One short test a job of shared/JOBS.md, through the program as its Main joins it.
-	public class JobTests
+	// One short test for each step of the operator's work, run through the program's own Main.
+	public class WorkflowTests
 	{
 		[Fact]
-		public void Job01_ChooseServer_CancelClosesTheProgram()
+		public void ChooseServer_CancelClosesTheProgram()
 		{
 			using (Operator Op = new Operator()) {
 				SelectServerForm Select = Op.Shown<SelectServerForm>();
@@ -20,7 +20,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job02_LoadData_ServiceThatDoesNotAnswerGivesMessagesThenTheUserDialog()
+		public void LoadData_ServiceThatDoesNotAnswerGivesMessagesThenTheUserDialog()
 		{
 			using (Operator Op = new Operator(false)) {
 				Op.ChooseServer();
@@ -32,7 +32,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job03_Login_RefusesEmptyAndUnknownIDsAndShowsServerAndUser()
+		public void Login_RefusesEmptyAndUnknownIDsAndShowsServerAndUser()
 		{
 			using (Operator Op = new Operator()) {
 				Op.ChooseServer();
@@ -48,7 +48,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job04_ScanPlanningNumber_FillsThePlanAndOpensTheCutMaterialPanel()
+		public void ScanPlanningNumber_FillsThePlanAndOpensTheCutMaterialPanel()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120001-1/1");
@@ -62,7 +62,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job05_TypePlanningNumber_FillsThePlan()
+		public void TypePlanningNumber_FillsThePlan()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Login();
@@ -74,7 +74,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job06_ScanCutMaterial_MatchWithoutMasterListEnablesSubmit()
+		public void ScanCutMaterial_MatchWithoutMasterListEnablesSubmit()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120002-1/1");
@@ -88,7 +88,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job07_TypeCutMaterial_MatchOpensTheMasterListPanel()
+		public void TypeCutMaterial_MatchOpensTheMasterListPanel()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120001-1/1");
@@ -100,7 +100,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job08_ScanMasterList_MatchEnablesSubmit()
+		public void ScanMasterList_MatchEnablesSubmit()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120001-1/1");
@@ -117,7 +117,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job09_TypeMasterListID_MatchEnablesSubmit()
+		public void TypeMasterListID_MatchEnablesSubmit()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120001-1/1");
@@ -131,7 +131,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job10_ScanSemiPack_MarksItMatchedAndEnablesSubmit()
+		public void ScanSemiPack_MarksItMatchedAndEnablesSubmit()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120003-1/2");
@@ -151,7 +151,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job11_Submit_RecordsThePlanMaterialAndUser()
+		public void Submit_RecordsThePlanMaterialAndUser()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120002-1/1");
@@ -165,7 +165,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job12_Clear_ResetsTheScreenForTheNextPlan()
+		public void Clear_ResetsTheScreenForTheNextPlan()
 		{
 			using (Operator Op = new Operator()) {
 				Form1 F = Op.Plan("PL26120003-1/2");
@@ -180,7 +180,7 @@ namespace CS_Cutting_Mat_Check_MC3100_WCF.Tests
 		}
 
 		[Fact]
-		public void Job13_Close_TurnsTheScannerOffAndEndsTheProgram()
+		public void Close_TurnsTheScannerOffAndEndsTheProgram()
 		{
 			using (Operator Op = new Operator()) {
 				SelectServerForm Select = Op.Shown<SelectServerForm>();
